@@ -1,5 +1,3 @@
-using Draterio.Windows.Forms.v1.Office2007;
-using Draterio.Windows.Forms.v1.Office2003;
 
 namespace Draterio.Windows.Forms.v1.Common
 {

@@ -1,0 +1,124 @@
+using System;
+using System.Drawing;
+
+namespace Draterio.Windows.Forms.v1.Common
+{
+    /// <summary>
+    /// Placeholder declared for the build; the styles issue fills it.
+    /// </summary>
+    public class Office2007BlueColors : IOffice2007Colors
+    {
+        public Color Word2007BackgroundColor { get { throw new NotImplementedException(); } }
+        public Color Word2007BackgroundLeftUpCornerColorBegin { get { throw new NotImplementedException(); } }
+        public Color Word2007BackgroundLeftUpCornerColorEnd { get { throw new NotImplementedException(); } }
+        public Color Word2007BackgroundLineColor { get { throw new NotImplementedException(); } }
+        public Color ScrollbarBackgroundColor { get { throw new NotImplementedException(); } }
+        public Color ScrollbarBackgroundBorderColor { get { throw new NotImplementedException(); } }
+        public Color ScrollbarBackgroundBorderInnerColor { get { throw new NotImplementedException(); } }
+        public Color ScrollbarArrowColorFirst { get { throw new NotImplementedException(); } }
+        public Color ScrollbarArrowColorSecond { get { throw new NotImplementedException(); } }
+        public Color ScrollbarButtonNormalColor { get { throw new NotImplementedException(); } }
+        public Color ScrollbarButtonNormalBorderColor { get { throw new NotImplementedException(); } }
+        public Color ScrollbarButtonHoverColor { get { throw new NotImplementedException(); } }
+        public Color ScrollbarButtonHoverBorderColor { get { throw new NotImplementedException(); } }
+        public Color ScrollbarButtonPressedColor { get { throw new NotImplementedException(); } }
+        public Color ScrollbarButtonPressedBorderColor { get { throw new NotImplementedException(); } }
+        public Color TabBackgroundUpColorEnd { get { throw new NotImplementedException(); } }
+        public Color TabBackgroundDownColorBegin { get { throw new NotImplementedException(); } }
+        public Color TabBackgroundDownColorEnd { get { throw new NotImplementedException(); } }
+        public Color GalleryColorUpFirst { get { throw new NotImplementedException(); } }
+        public Color GalleryColorUpSecond { get { throw new NotImplementedException(); } }
+        public Color GalleryColorDownFirst { get { throw new NotImplementedException(); } }
+        public Color GalleryColorDownSecond { get { throw new NotImplementedException(); } }
+        public Color GalleryColorBorderOut { get { throw new NotImplementedException(); } }
+        public Color GalleryColorUpRightPixel { get { throw new NotImplementedException(); } }
+        public Color GalleryColorUpLine { get { throw new NotImplementedException(); } }
+        public Color GalleryColorDownLine { get { throw new NotImplementedException(); } }
+        public Color GalleryColorRightUp { get { throw new NotImplementedException(); } }
+        public Color GalleryColorLeftBottom { get { throw new NotImplementedException(); } }
+        public Color GalleryColorArrowMain { get { throw new NotImplementedException(); } }
+        public Color GalleryColorArrowShadow { get { throw new NotImplementedException(); } }
+        public Color TabCaptionHoverColorFirst { get { throw new NotImplementedException(); } }
+        public Color TabCaptionHoverColorSecond { get { throw new NotImplementedException(); } }
+        public Color TabCaptionHoverColorBorderOut { get { throw new NotImplementedException(); } }
+        public Color TabCaptionHoverColorBorderIn { get { throw new NotImplementedException(); } }
+        public Color TabCaptionPressedColorFirst { get { throw new NotImplementedException(); } }
+        public Color TabCaptionPressedColorSecond { get { throw new NotImplementedException(); } }
+        public Color TabCaptionPressedColorBorderOut { get { throw new NotImplementedException(); } }
+        public Color TabCaptionPressedColorBorderIn { get { throw new NotImplementedException(); } }
+        public Color ArrowLight { get { throw new NotImplementedException(); } }
+        public Color ArrowDark { get { throw new NotImplementedException(); } }
+        public Color ArrowDisabled { get { throw new NotImplementedException(); } }
+        public Color TextDisabled { get { throw new NotImplementedException(); } }
+        public Color TextMenuStripItem { get { throw new NotImplementedException(); } }
+        public Color TextStatusStripItem { get { throw new NotImplementedException(); } }
+        public Color TextContextMenuItem { get { throw new NotImplementedException(); } }
+        public Color SeparatorDark { get { throw new NotImplementedException(); } }
+        public Color SeparatorLight { get { throw new NotImplementedException(); } }
+        public Color SeparatorMenuLight { get { throw new NotImplementedException(); } }
+        public Color SeparatorMenuDark { get { throw new NotImplementedException(); } }
+        public Color StatusStripGradientBegin { get { throw new NotImplementedException(); } }
+        public Color StatusStripGradientEnd { get { throw new NotImplementedException(); } }
+        public Color StatusStripBorderDark { get { throw new NotImplementedException(); } }
+        public Color StatusStripBorderLight { get { throw new NotImplementedException(); } }
+        public Color GripDark { get { throw new NotImplementedException(); } }
+        public Color GripLight { get { throw new NotImplementedException(); } }
+        public Color ContextMenuBack { get { throw new NotImplementedException(); } }
+        public Color ContextCheckBoxBorder { get { throw new NotImplementedException(); } }
+        public Color ContextCheckBoxTick { get { throw new NotImplementedException(); } }
+        public Color ImageMargin { get { throw new NotImplementedException(); } }
+        public Color MenuBorder { get { throw new NotImplementedException(); } }
+        public Color CheckBackground { get { throw new NotImplementedException(); } }
+        public Color MenuToolBackground { get { throw new NotImplementedException(); } }
+        public Color ToolStripBegin { get { throw new NotImplementedException(); } }
+        public Color ToolStripEnd { get { throw new NotImplementedException(); } }
+        public Color ToolStripMiddle { get { throw new NotImplementedException(); } }
+        public Color ToolColorBorder { get { throw new NotImplementedException(); } }
+        public Color ClassicArrowLight { get { throw new NotImplementedException(); } }
+        public Color ClassicArrowDark { get { throw new NotImplementedException(); } }
+        public Color ClassicArrowDisabled { get { throw new NotImplementedException(); } }
+        public Color ClassicTextDisabled { get { throw new NotImplementedException(); } }
+        public Color ClassicTextMenuStripItem { get { throw new NotImplementedException(); } }
+        public Color ClassicTextStatusStripItem { get { throw new NotImplementedException(); } }
+        public Color ClassicTextContextMenuItem { get { throw new NotImplementedException(); } }
+        public Color ClassicSeparatorMenuLight { get { throw new NotImplementedException(); } }
+        public Color ClassicSeparatorMenuDark { get { throw new NotImplementedException(); } }
+        public Color ClassicMenuBorder { get { throw new NotImplementedException(); } }
+        public Color ClassicMenuBegin { get { throw new NotImplementedException(); } }
+        public Color ClassicMenuEnd { get { throw new NotImplementedException(); } }
+        public Color SuperTipBackgroundGradientStart { get { throw new NotImplementedException(); } }
+        public Color SuperTipBackgroundGradientEnd { get { throw new NotImplementedException(); } }
+        public Color SuperTipBorder { get { throw new NotImplementedException(); } }
+        public Color CaptionButtonHoverUpBegin { get { throw new NotImplementedException(); } }
+        public Color CaptionButtonHoverUpEnd { get { throw new NotImplementedException(); } }
+        public Color CaptionButtonHoverDownBegin { get { throw new NotImplementedException(); } }
+        public Color CaptionButtonHoverDownEnd { get { throw new NotImplementedException(); } }
+        public Color CaptionButtonHoverBorderOut { get { throw new NotImplementedException(); } }
+        public Color CaptionButtonHoverBorderIn { get { throw new NotImplementedException(); } }
+        public Color CaptionButtonPressedUpBegin { get { throw new NotImplementedException(); } }
+        public Color CaptionButtonPressedUpEnd { get { throw new NotImplementedException(); } }
+        public Color CaptionButtonPressedDownBegin { get { throw new NotImplementedException(); } }
+        public Color CaptionButtonPressedDownEnd { get { throw new NotImplementedException(); } }
+        public Color CaptionButtonPressedBorderOut { get { throw new NotImplementedException(); } }
+        public Color CaptionButtonPressedBorderIn { get { throw new NotImplementedException(); } }
+        public Color CaptionActiveGradientUpBegin { get { throw new NotImplementedException(); } }
+        public Color CaptionActiveGradientUpEnd { get { throw new NotImplementedException(); } }
+        public Color CaptionActiveGradientDownBegin { get { throw new NotImplementedException(); } }
+        public Color CaptionActiveGradientDownEnd { get { throw new NotImplementedException(); } }
+        public Color FormActiveBorderIn { get { throw new NotImplementedException(); } }
+        public Color FormActiveBorderOut { get { throw new NotImplementedException(); } }
+        public Color FormCaptionActiveFontColor { get { throw new NotImplementedException(); } }
+        public Color CaptionDeActiveGradientUpBegin { get { throw new NotImplementedException(); } }
+        public Color CaptionDeActiveGradientUpEnd { get { throw new NotImplementedException(); } }
+        public Color CaptionDeActiveGradientDownBegin { get { throw new NotImplementedException(); } }
+        public Color CaptionDeActiveGradientDownEnd { get { throw new NotImplementedException(); } }
+        public Color FormDeActiveBorderIn { get { throw new NotImplementedException(); } }
+        public Color FormDeActiveBorderOut { get { throw new NotImplementedException(); } }
+        public Color FormCaptionDeActiveFontColor { get { throw new NotImplementedException(); } }
+        public Color PanelHeaderGradientBegin { get { throw new NotImplementedException(); } }
+        public Color PanelHeaderGradientEnd { get { throw new NotImplementedException(); } }
+        public Color RibbonPanelHeaderGradientBegin { get { throw new NotImplementedException(); } }
+        public Color RibbonPanelHeaderGradientEnd { get { throw new NotImplementedException(); } }
+        public Color RibbonPanelBorderColor { get { throw new NotImplementedException(); } }
+    }
+}
