@@ -93,9 +93,8 @@ namespace Draterio.Windows.Forms.v1.Common
 		{
 			get
 			{
-				// The check expects VisualStyle to be Office2003, while the field and its
-				// DefaultValue are Office2007, and Office2007Scheme is not checked; a fresh
-				// instance therefore reports that it is not default.
+				// Must agree with the field initializers and DefaultValue attributes, so a fresh
+				// instance is default and is not serialized.
 				return ( (this.PBackgroundStyle.IsDefault)
 					  && (this.PBorderStyle.IsDefault)
 					  && (this.PBackgroundImageStyle.IsDefault) 
@@ -106,7 +105,8 @@ namespace Draterio.Windows.Forms.v1.Common
 					  && (PFooterTextStyle.IsDefault) 
 					  && (PFooterImageStyle.IsDefault)		 
 					  && (POffice2003Scheme == Office2003Schemes.ButtonBar)
-					  && (PVisualStyle == ControlVisualStyles.Office2003));
+					  && (POffice2007Scheme == Office2007Schemes.ModernBlue)
+					  && (PVisualStyle == ControlVisualStyles.Office2007));
 			}
 		}
 
