@@ -24,16 +24,24 @@ namespace Draterio.Windows.Forms.v1.Common
             this.MyOkButton.Text = "OK";
             this.MyOkButton.DialogResult = DialogResult.OK;
             this.MyOkButton.SetBounds(273, 84, 75, 23);
-            this.Text = "About";
-            this.ClientSize = new Size(360, 119);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
+            FrmAbout.MakeDialog(this, "About", new Size(360, 119));
             this.Controls.Add(this.MyTextLabel);
             this.Controls.Add(this.MyOkButton);
             this.AcceptButton = this.MyOkButton;
+        }
+
+        /// <summary>
+        /// Gives a form the fixed frame, title and size of a dialog centred on the screen.
+        /// </summary>
+        internal static void MakeDialog(Form form, string text, Size clientSize)
+        {
+            form.Text = text;
+            form.ClientSize = clientSize;
+            form.FormBorderStyle = FormBorderStyle.FixedDialog;
+            form.MaximizeBox = false;
+            form.MinimizeBox = false;
+            form.ShowInTaskbar = false;
+            form.StartPosition = FormStartPosition.CenterScreen;
         }
     }
 }
