@@ -460,6 +460,8 @@ namespace Draterio.Windows.Forms.v1.Common
                 MyShadowType = shadowType;
                 MyCloseOnLostFocus = closeOnLostFocus;
                 CreateParams createParms = new CreateParams();
+                // Mono gives a window its caption as text and refuses a null one.
+                createParms.Caption = string.Empty;
                 // Extended styles: WS_EX_NOACTIVATE (the popup never takes activation from the
                 // parent), WS_EX_LAYERED (needed for the alpha and color key), WS_EX_TOOLWINDOW
                 // (no taskbar button) and WS_EX_NOPARENTNOTIFY.
@@ -605,7 +607,15 @@ namespace Draterio.Windows.Forms.v1.Common
                         _ChildControl.Visible = false;
                         NativeMethods.SetParent(_ChildControl.Handle, _orgParent);
                     }
-                    DestroyHandle();
+                    try
+                    {
+                        DestroyHandle();
+                    }
+                    catch (InvalidCastException)
+                    {
+                        // Mono's window manager takes every window for a control's and refuses
+                        // to destroy a plain NativeWindow; the hidden window is left as it is.
+                    }
                     // The event passes null instead of EventArgs to its handlers.
                     if (PopupClosed != null) PopupClosed(this, null);
                     _started = false;
