@@ -52,7 +52,8 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
 
         protected override void AddUndoUnit(UndoUnit unit)
         {
-            // Every new unit goes on the undo stack; the redo stack is left as it is.
+            // A new change starts a new history: what was undone before it can no longer be redone.
+            MyRedoStack.Clear();
             MyUndoStack.Push(unit);
         }
 
