@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
 using System.Drawing;
@@ -27,9 +30,15 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
         {
             MyMenuCommandService = new MenuCommandService(ServiceContainer);
             ServiceContainer.AddService(typeof(IMenuCommandService), MyMenuCommandService);
+            // The undo engine keeps its changes by the names of the components, which the
+            // designer host takes from the name creation service.
+            ServiceContainer.AddService(typeof(INameCreationService), new DGLNameCreationService());
             ServiceContainer.AddService(typeof(ComponentSerializationService), new CodeDomComponentSerializationService(ServiceContainer));
             MyUndoEngine = new DGLUndoEngine(ServiceContainer);
+            // Off while the root loads: loading is no change to undo. DGLDesigner turns it on.
+            MyUndoEngine.Enabled = false;
             ServiceContainer.AddService(typeof(UndoEngine), MyUndoEngine);
+            ServiceContainer.AddService(typeof(IEventBindingService), new DGLEventBindingService(ServiceContainer));
             SetDesignerOptionService(SGridSize, SShowGrid, SSnapToGrid, SUseSnapLines, SUseSmartTags);
             ServiceContainer.AddService(typeof(IDesignerOptionService), MyDesignerOptionService);
             // Loaded after the services are in place, so the designers find them when they start.
@@ -54,6 +63,51 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
             MyOptions.SnapToGrid = snapToGrid;
             MyOptions.UseSnapLines = useSnapLines;
             MyOptions.UseSmartTags = useSmartTags;
+        }
+        #endregion
+
+        #region Name creation
+        /// <summary>
+        /// Names a new component after its type with the first free number, as button1, button2.
+        /// </summary>
+        private class DGLNameCreationService : INameCreationService
+        {
+            public string CreateName(IContainer container, Type dataType)
+            {
+                string MyName = char.ToLower(dataType.Name[0]) + dataType.Name.Substring(1);
+                int MyNumber = 1;
+                while (container != null && container.Components[MyName + MyNumber] != null)
+                    MyNumber++;
+                return MyName + MyNumber;
+            }
+
+            public bool IsValidName(string name)
+            {
+                return CodeGenerator.IsValidLanguageIndependentIdentifier(name);
+            }
+
+            public void ValidateName(string name)
+            {
+                if (!IsValidName(name))
+                    throw new ArgumentException("'" + name + "' is not a valid component name.");
+            }
+        }
+        #endregion
+
+        #region Event binding
+        /// <summary>
+        /// Binds no events, as the surface has no code behind it. Mono's designers open a
+        /// transaction on a double click and close it only when this service is there; left open,
+        /// it would hold every later change out of the undo history.
+        /// </summary>
+        private class DGLEventBindingService : EventBindingService
+        {
+            public DGLEventBindingService(IServiceProvider provider) : base(provider) { }
+            protected override string CreateUniqueMethodName(IComponent component, EventDescriptor e) { return null; }
+            protected override ICollection GetCompatibleMethods(EventDescriptor e) { return new string[0]; }
+            protected override bool ShowCode() { return false; }
+            protected override bool ShowCode(int lineNumber) { return false; }
+            protected override bool ShowCode(IComponent component, EventDescriptor e, string methodName) { return false; }
         }
         #endregion
 
