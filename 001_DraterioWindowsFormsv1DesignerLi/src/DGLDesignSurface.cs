@@ -5,6 +5,8 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
 using System.Drawing;
+using System.IO;
+using System.Reflection;
 
 namespace Draterio.Windows.Forms.v1.DesignerLib
 {
@@ -39,6 +41,8 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
             MyUndoEngine.Enabled = false;
             ServiceContainer.AddService(typeof(UndoEngine), MyUndoEngine);
             ServiceContainer.AddService(typeof(IEventBindingService), new DGLEventBindingService(ServiceContainer));
+            // Undo reads back type names such as the enums and colours of a change.
+            ServiceContainer.AddService(typeof(ITypeResolutionService), new DGLTypeResolutionService());
             SetDesignerOptionService(SGridSize, SShowGrid, SSnapToGrid, SUseSnapLines, SUseSmartTags);
             ServiceContainer.AddService(typeof(IDesignerOptionService), MyDesignerOptionService);
             // Loaded after the services are in place, so the designers find them when they start.
@@ -108,6 +112,49 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
             protected override bool ShowCode() { return false; }
             protected override bool ShowCode(int lineNumber) { return false; }
             protected override bool ShowCode(IComponent component, EventDescriptor e, string methodName) { return false; }
+        }
+        #endregion
+
+        #region Type resolution
+        /// <summary>
+        /// Finds types and assemblies among those loaded in the program.
+        /// </summary>
+        private class DGLTypeResolutionService : ITypeResolutionService
+        {
+            public Assembly GetAssembly(AssemblyName name) { return GetAssembly(name, false); }
+
+            public Assembly GetAssembly(AssemblyName name, bool throwOnError)
+            {
+                foreach (Assembly MyAssembly in AppDomain.CurrentDomain.GetAssemblies())
+                    if (MyAssembly.GetName().Name == name.Name)
+                        return MyAssembly;
+                if (throwOnError)
+                    throw new FileNotFoundException(name.FullName);
+                return null;
+            }
+
+            public string GetPathOfAssembly(AssemblyName name)
+            {
+                Assembly MyAssembly = GetAssembly(name);
+                return MyAssembly == null ? null : MyAssembly.Location;
+            }
+
+            public Type GetType(string name) { return GetType(name, false, false); }
+
+            public Type GetType(string name, bool throwOnError) { return GetType(name, throwOnError, false); }
+
+            public Type GetType(string name, bool throwOnError, bool ignoreCase)
+            {
+                Type MyType = Type.GetType(name, false, ignoreCase);
+                foreach (Assembly MyAssembly in AppDomain.CurrentDomain.GetAssemblies())
+                    if (MyType == null)
+                        MyType = MyAssembly.GetType(name, false, ignoreCase);
+                if (MyType == null && throwOnError)
+                    throw new TypeLoadException(name);
+                return MyType;
+            }
+
+            public void ReferenceAssembly(AssemblyName name) { }
         }
         #endregion
 

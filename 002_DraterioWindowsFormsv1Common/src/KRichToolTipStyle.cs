@@ -158,6 +158,7 @@ namespace Draterio.Windows.Forms.v1.Common
 		#region Colors
 		#region Background
 
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[Category("Appearance")]
 		[Description("Indicates the BackgroundStyle of the control.")]
 		public PaintStyle BackgroundStyle
@@ -184,6 +185,7 @@ namespace Draterio.Windows.Forms.v1.Common
 
 		#region Border
 
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[Category("Appearance")]
 		[Description("Indicates the BorderStyle of the control.")]
 		public BorderStyle BorderStyle
@@ -208,6 +210,7 @@ namespace Draterio.Windows.Forms.v1.Common
 
 		#region Background Image
 
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[Category("Appearance")]
 		[Description("Indicates the BackgroundImageStyle of the control.")]
 		public BackgroundImageStyle BackgroundImageStyle
@@ -230,6 +233,7 @@ namespace Draterio.Windows.Forms.v1.Common
 
 		#endregion		
 		#region Header
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[Category("Appearance")]
 		[Description("Indicates the TextStyle of the Header part.")] 
 		public TextStyle HeaderTextStyle
@@ -250,6 +254,7 @@ namespace Draterio.Windows.Forms.v1.Common
 			return !(this.PHeaderTextStyle.IsDefault);
 		}
 
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[Category("Appearance")]
 		[Description("Indicates the ImageStyle of the Header part.")]
 		public ForegroundImageStyle HeaderImageStyle
@@ -273,6 +278,7 @@ namespace Draterio.Windows.Forms.v1.Common
 		#endregion
 		#region Middle
 
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[Category("Appearance")]
 		[Description("Indicates the TextStyle of the Middle part.")] 
 		public TextStyle MiddleTextStyle
@@ -293,6 +299,7 @@ namespace Draterio.Windows.Forms.v1.Common
 			return !(this.PMiddleTextStyle.IsDefault);
 		}
 
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[Category("Appearance")]
 		[Description("Indicates the ImageStyle of the Middle part.")]
 		public ForegroundImageStyle MiddleImageStyle
@@ -315,6 +322,7 @@ namespace Draterio.Windows.Forms.v1.Common
 
 		#endregion
 		#region Footer
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[Category("Appearance")]
 		[Description("Indicates the TextStyle of the Footer part.")] 
 		public TextStyle FooterTextStyle
@@ -335,6 +343,7 @@ namespace Draterio.Windows.Forms.v1.Common
 			return !(this.PFooterTextStyle.IsDefault);
 		}
 
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[Category("Appearance")]
 		[Description("Indicates the ImageStyle of the Footer part.")]
 		public ForegroundImageStyle FooterImageStyle

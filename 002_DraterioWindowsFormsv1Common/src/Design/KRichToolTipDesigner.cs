@@ -136,9 +136,9 @@ namespace Draterio.Windows.Forms.v1.Common.Design
 			IDesignerHost host = (IDesignerHost)GetService(typeof(IDesignerHost));
 			DesignerTransaction trans = host.CreateTransaction("Apply Style");
 
-			// Change notifications name VisualStyle, although the whole component may be rewritten
-			// by the deserializer.
-			MemberDescriptor myDescriptor1 = TypeDescriptor.GetProperties(Component)["VisualStyle"];
+			// Change notifications name ToolTipStyle, the property the presets rewrite, so the undo
+			// engine records it.
+			MemberDescriptor myDescriptor1 = TypeDescriptor.GetProperties(Component)["ToolTipStyle"];
 
 		    // Must be raised before any value changes so the undo engine can record the prior
 		    // state.
