@@ -157,6 +157,10 @@ namespace Tests
                 Assert.Equal("saved", Assert.IsType<Button>(Assert.Single(MyRoot.Controls)).Text);
                 Assert.Null(MyRoot.Controls[0].Tag);
             }
+
+            MyDesigner.DeActivate();
+            Form MyDetached = Assert.IsType<Form>(MyDesigner.Load(MyFile));
+            Assert.Equal("saved", Assert.IsType<Button>(Assert.Single(MyDetached.Controls)).Text);
             File.Delete(MyFile);
         }
 
