@@ -11,17 +11,8 @@ namespace Draterio.Windows.Forms.v1.Common
 	/// Lets the designer serialize KRichToolTipItem as a call to its eight-argument constructor
 	/// carrying all of its values, and shows an empty string in the property grid.
 	/// </summary>
-	internal class KRichToolTipItemConverter: ExpandableObjectConverter
+	internal class KRichToolTipItemConverter: StyleObjectConverter<KRichToolTipItem>
 	{
-		public override bool CanConvertTo(ITypeDescriptorContext context, Type destType)
-		{
-			if (destType == typeof(InstanceDescriptor))
-			{
-				return true;
-			}
-			return base.CanConvertTo(context, destType);
-		}
-
 		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, 
 			object value, Type destType)
 		{
@@ -33,11 +24,6 @@ namespace Draterio.Windows.Forms.v1.Common
 				// The true flag marks the descriptor as complete: the constructor carries every value.
 				return new InstanceDescriptor(ctor, new object[] { MyItem.HeaderText, MyItem.HeaderImage.Image, MyItem.MiddleText, MyItem.MiddleImage.Image,
 					MyItem.FooterText, MyItem.FooterImage.Image, MyItem.HeaderDividerVisible, MyItem.FooterDividerVisible }, true);
-			}
-
-			if (destType == typeof(string))
-			{
-				return(""); //string.Empty
 			}
 			return base.ConvertTo(context, culture, value, destType);
 		}
