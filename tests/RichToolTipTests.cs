@@ -200,6 +200,25 @@ namespace Tests
             Assert.Equal(Color.Lime.ToArgb(), MyLeftToRight.GetPixel(8, 10).ToArgb());
             Assert.NotEqual(Color.Lime.ToArgb(), MyRightToLeft.GetPixel(8, 10).ToArgb());
             Assert.Equal(Color.Lime.ToArgb(), MyRightToLeft.GetPixel(MyRightToLeft.Width - 10, 10).ToArgb());
+
+            // The footer is the widest band and has an image (a lime frame, clear inside): its text
+            // stays clear of the right border and never lies under the image.
+            Bitmap MyFrame = new Bitmap(16, 16);
+            using (Graphics MyGraphics = Graphics.FromImage(MyFrame))
+                MyGraphics.DrawRectangle(Pens.Lime, 0, 0, 15, 15);
+            MyItem = new KRichToolTipItem("Hd", null, string.Empty, null, "Widest footer with image WWW", MyFrame, false, false);
+            MyToolTip.SetRichToolTip(MyButton, MyItem);
+            foreach (RightToLeft MyDirection in new RightToLeft[] { RightToLeft.No, RightToLeft.Yes })
+            {
+                MyButton.RightToLeft = MyDirection;
+                Bitmap MyBitmap = PaintPopup(MyItem);
+                Point[] MyFramePixels = (from x in Enumerable.Range(0, MyBitmap.Width) from y in Enumerable.Range(0, MyBitmap.Height) where MyBitmap.GetPixel(x, y).ToArgb() == Color.Lime.ToArgb() select new Point(x, y)).ToArray();
+                int[] MyText = (from x in Enumerable.Range(1, MyBitmap.Width - 2) from y in Enumerable.Range(MyFramePixels.Min(p => p.Y), 16) let c = MyBitmap.GetPixel(x, y) where c.R + c.G + c.B < 200 select x).ToArray();
+                if (MyDirection == RightToLeft.No)
+                    Assert.True(MyText.Min() > MyFramePixels.Max(p => p.X) && MyText.Max() < MyBitmap.Width - 2, MyText.Min() + " " + MyText.Max() + " " + MyFramePixels.Max(p => p.X) + " " + MyBitmap.Width);
+                else
+                    Assert.True(MyText.Max() < MyFramePixels.Min(p => p.X), MyText.Min() + " " + MyText.Max() + " " + MyFramePixels.Min(p => p.X) + " " + MyBitmap.Width);
+            }
         }
     }
 }

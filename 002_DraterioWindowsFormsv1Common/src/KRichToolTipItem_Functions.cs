@@ -289,6 +289,8 @@ namespace Draterio.Windows.Forms.v1.Common
                 }
                 TempFooterWidth += Size3.ToSize().Width;
                 TempTextStyle3.Dispose();
+                if (PFooterImage != null)
+                    TempFooterWidth += MyBorderSizeDifference;
             }
             if (TempFooterHeight != 0)
             {
@@ -337,7 +339,7 @@ namespace Draterio.Windows.Forms.v1.Common
                 if (PHeaderText != string.Empty)
                 {
                     if (this.PHeaderImage != null)
-                        MyHeaderTextRectangle = new Rectangle(Width - MyClonedToolTipStyle.HeaderImageStyle.RealImageSize.Width - Size1.ToSize().Width, MyBorderSizeDifference, Size1.ToSize().Width, TempHeight - MyBorderSizeDifference);
+                        MyHeaderTextRectangle = new Rectangle(Width - MyBorderSizeDifference - MyClonedToolTipStyle.HeaderImageStyle.RealImageSize.Width - Size1.ToSize().Width, MyBorderSizeDifference, Size1.ToSize().Width, TempHeight - MyBorderSizeDifference);
                     else
                         MyHeaderTextRectangle = new Rectangle(Width - MyBorderSizeDifference - Size1.ToSize().Width, MyBorderSizeDifference, Size1.ToSize().Width, TempHeight - MyBorderSizeDifference);
                 }
@@ -379,7 +381,7 @@ namespace Draterio.Windows.Forms.v1.Common
                 if (PFooterText != string.Empty)
                 {
                     if (this.PFooterImage != null)
-                        MyFooterTextRectangle = new Rectangle(Width - MyClonedToolTipStyle.FooterImageStyle.RealImageSize.Width - Size3.ToSize().Width, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeight + DividerHeight + FooterDividerHeight, Size3.ToSize().Width, TempFooterHeight - MyBorderSizeDifference);
+                        MyFooterTextRectangle = new Rectangle(Width - MyBorderSizeDifference - MyClonedToolTipStyle.FooterImageStyle.RealImageSize.Width - Size3.ToSize().Width, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeight + DividerHeight + FooterDividerHeight, Size3.ToSize().Width, TempFooterHeight - MyBorderSizeDifference);
                     else
                         MyFooterTextRectangle = new Rectangle(Width - MyBorderSizeDifference - Size3.ToSize().Width, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeight + DividerHeight + FooterDividerHeight, Size3.ToSize().Width, TempFooterHeight - MyBorderSizeDifference);
                 }
