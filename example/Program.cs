@@ -26,7 +26,7 @@ namespace Example
             DGLToolBox MyToolBox = new DGLToolBox();
             MyToolBox.Dock = DockStyle.Left;
             MyToolBox.Width = 150;
-            foreach (Type MyType in new Type[] { typeof(Button), typeof(Label), typeof(TextBox), typeof(Panel), typeof(KRichToolTip) })
+            foreach (Type MyType in new Type[] { typeof(Button), typeof(Label), typeof(TextBox), typeof(Panel) })
                 MyToolBox.Items.Add(new DGLListBoxItem { ToolboxItem = new ToolboxItem(MyType), Text = MyType.Name });
 
             PropertyGrid MyPropertyGrid = new PropertyGrid();
@@ -47,7 +47,7 @@ namespace Example
             MyMenu.Items.Add("Redo", null, delegate { MyDesigner.InvokeMenuCommand(StandardCommands.Redo); });
             MyMenu.Items.Add("Delete", null, delegate { MyDesigner.InvokeMenuCommand(StandardCommands.Delete); });
             MyMenu.Items.Add("Save", null, delegate { MyDesigner.Save(MyLayoutFile); });
-            MyMenu.Items.Add("Load", null, delegate { if (MyDesigner.Load(MyLayoutFile) == null) MessageBox.Show("layout.xml could not be loaded."); });
+            MyMenu.Items.Add("Load", null, delegate { MyDesigner.Activate(typeof(Form)); if (MyDesigner.Load(MyLayoutFile) == null) MessageBox.Show("layout.xml could not be loaded."); });
 
             Controls.Add(MyDesignArea);
             Controls.Add(MyToolBox);
