@@ -5,7 +5,10 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Design;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -91,6 +94,11 @@ namespace Tests
             MyDesigner.DeActivate();
             Assert.False(MyDesigner.Active);
             Assert.Empty(MyArea.Controls);
+
+            Activate();
+            MyDesigner.Dispose();
+            Assert.False(MyDesigner.Active);
+            Assert.Empty(MyArea.Controls);
         }
 
         [Fact]
@@ -162,6 +170,61 @@ namespace Tests
             Form MyDetached = Assert.IsType<Form>(MyDesigner.Load(MyFile));
             Assert.Equal("saved", Assert.IsType<Button>(Assert.Single(MyDetached.Controls)).Text);
             File.Delete(MyFile);
+        }
+
+        /// <summary>
+        /// Counts how often a design file has it built; it fits no place in a design.
+        /// </summary>
+        [Serializable]
+        public class NotADesignPart
+        {
+            public static int Built;
+
+            public NotADesignPart() { Built++; }
+
+            [OnDeserialized]
+            private void Deserialized(StreamingContext context) { Built++; }
+        }
+
+        [Fact]
+        public void Load_KeepsListItemTypes_BuildsOnlyTypesThatFitTheirPlace()
+        {
+            Form MyRoot = Activate();
+            ListBox MyList = (ListBox)MyDesigner.DesignerHost.CreateComponent(typeof(ListBox));
+            MyList.Items.AddRange(new object[] { 1, "two" });
+            MyRoot.Controls.Add(MyList);
+            MyRoot.BackgroundImage = new Bitmap(3, 2);
+            MyRoot.Icon = Icon.FromHandle(new Bitmap(24, 24).GetHicon());
+            StringWriter MyText = new StringWriter();
+            MyDesigner.Save(MyText);
+            MyRoot = Activate();
+            Assert.Same(MyRoot, MyDesigner.Load(new StringReader(MyText.ToString())));
+            Assert.Equal(new object[] { 1, "two" }, ((ListBox)Assert.Single(MyRoot.Controls)).Items.Cast<object>());
+            Assert.Equal(new Size(3, 2), MyRoot.BackgroundImage.Size);
+            Assert.Equal(new Size(24, 24), MyRoot.Icon.Size);
+
+            MemoryStream MyBinary = new MemoryStream();
+            new BinaryFormatter().Serialize(MyBinary, new NotADesignPart());
+            Func<string, string, string> MyChange = (path, value) =>
+            {
+                XmlDocument MyDocument = new XmlDocument();
+                MyDocument.LoadXml(MyText.ToString());
+                MyDocument.SelectSingleNode(path).Value = value;
+                return MyDocument.OuterXml;
+            };
+            string MyControlFile = MyChange("//Object[contains(@Type,'ListBox')]/@Type", typeof(NotADesignPart).AssemblyQualifiedName);
+            string MyImageFile = MyChange("//Property[@Name='BackgroundImage']/@Value", Convert.ToBase64String(MyBinary.ToArray()));
+            string MyRootFile = MyChange("/DGLDesigner/Object/@Type", typeof(NotADesignPart).AssemblyQualifiedName);
+            NotADesignPart.Built = 0;
+
+            MyRoot = Activate();
+            Assert.Same(MyRoot, MyDesigner.Load(new StringReader(MyControlFile)));
+            Assert.Empty(MyRoot.Controls);
+            Activate();
+            Assert.Null(MyDesigner.Load(new StringReader(MyImageFile)));
+            MyDesigner.DeActivate();
+            Assert.Null(MyDesigner.Load(new StringReader(MyRootFile)));
+            Assert.Equal(0, NotADesignPart.Built);
         }
 
         [Fact]

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Globalization;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Xml;
@@ -51,6 +52,8 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                DeActivate();
             if (disposing && (components != null))
             {
                 components.Dispose();
@@ -785,6 +788,7 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
 
         private XmlElement SerializeClassToXml(object MyClass, XmlDocument MyXmlDocument, bool FilterProperties, CultureInfo MyCultureInfo)
         {
+            Control MyOldParent = MyCurrentParent;
             if (MyClass is Control)
                 MyCurrentParent = (Control)MyClass;
             XmlElement MyXmlElement = MyXmlDocument.CreateElement("Object");
@@ -819,6 +823,7 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
                 }
             }
 
+            MyCurrentParent = MyOldParent;
             return MyXmlElement;
         }
 
@@ -939,24 +944,30 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
             Component MyComponent = null;
             if (PDesignSurface != null)
                 PDesignSurface.UndoEngine.Enabled = false;
-            if (MyXmlDocument.HasChildNodes)
+            try
             {
-                if (MyXmlDocument.ChildNodes[1].Name == "DGLDesigner")
+                if (MyXmlDocument.HasChildNodes)
                 {
-                    if (PDesignSurface != null)
+                    if (MyXmlDocument.ChildNodes[1].Name == "DGLDesigner")
                     {
-                        DeSerializeClassFromXml(PDesignSurface.DesignerHost.RootComponent, (XmlElement)MyXmlDocument.ChildNodes[1].FirstChild);
-                        MyComponent = (Component)PDesignSurface.DesignerHost.RootComponent;
-                    }
-                    else
-                    {
-                        MyComponent = (Component)Activator.CreateInstance(Type.GetType(MyXmlDocument.ChildNodes[1].FirstChild.Attributes["Type"].Value));
-                        DeSerializeClassFromXml(MyComponent, (XmlElement)MyXmlDocument.ChildNodes[1].FirstChild);
+                        if (PDesignSurface != null)
+                        {
+                            DeSerializeClassFromXml(PDesignSurface.DesignerHost.RootComponent, (XmlElement)MyXmlDocument.ChildNodes[1].FirstChild);
+                            MyComponent = (Component)PDesignSurface.DesignerHost.RootComponent;
+                        }
+                        else
+                        {
+                            MyComponent = (Component)Activator.CreateInstance(GetFittingType(MyXmlDocument.ChildNodes[1].FirstChild.Attributes["Type"].Value, typeof(Component)));
+                            DeSerializeClassFromXml(MyComponent, (XmlElement)MyXmlDocument.ChildNodes[1].FirstChild);
+                        }
                     }
                 }
             }
-            if (PDesignSurface != null)
-                PDesignSurface.UndoEngine.Enabled = true;
+            finally
+            {
+                if (PDesignSurface != null)
+                    PDesignSurface.UndoEngine.Enabled = true;
+            }
 
             return MyComponent;
         }
@@ -1023,6 +1034,7 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
                         {
                             MemoryStream stream = new MemoryStream(Convert.FromBase64String(MyXmlElement.Attributes["Value"].Value));
                             BinaryFormatter formatter = new BinaryFormatter();
+                            formatter.Binder = new DGLPropertyTypeBinder(MyPropertyDescriptor.PropertyType);
                             MyPropertyDescriptor.SetValue(MyObject, formatter.Deserialize(stream));
                         }
                     }
@@ -1035,10 +1047,11 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
                         {
                             if (!(obj is Control.ControlCollection))
                                 ((IList)obj).Clear();
+                            Type MyItemType = (obj.GetType().GetProperty("Item", new Type[] { typeof(int) }) ?? typeof(IList).GetProperty("Item")).PropertyType;
                             foreach (XmlElement MyChildXmlElement in MyXmlElement.ChildNodes)
                             {
                                 if (MyChildXmlElement.Name == "Item")
-                                    ((IList)obj).Add(MyChildXmlElement.Attributes["Value"].Value);
+                                    ((IList)obj).Add(TypeDescriptor.GetConverter(GetFittingType(MyChildXmlElement.Attributes["Type"].Value, MyItemType)).ConvertFromString(null, MyCultureInfo, MyChildXmlElement.Attributes["Value"].Value));
                                 else
                                 {
                                     object childObj = null;
@@ -1047,9 +1060,9 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
                                         try
                                         {
                                             if (MyChildXmlElement.SelectSingleNode("Property[@Name='Name']") != null)
-                                                childObj = PDesignSurface.DesignerHost.CreateComponent(Type.GetType(MyChildXmlElement.Attributes["Type"].Value), MyChildXmlElement.SelectSingleNode("Property[@Name='Name']").Attributes["Value"].Value);
+                                                childObj = PDesignSurface.DesignerHost.CreateComponent(GetFittingType(MyChildXmlElement.Attributes["Type"].Value, MyItemType), MyChildXmlElement.SelectSingleNode("Property[@Name='Name']").Attributes["Value"].Value);
                                             else
-                                                childObj = PDesignSurface.DesignerHost.CreateComponent(Type.GetType(MyChildXmlElement.Attributes["Type"].Value));
+                                                childObj = PDesignSurface.DesignerHost.CreateComponent(GetFittingType(MyChildXmlElement.Attributes["Type"].Value, MyItemType));
                                         }
                                         catch
                                         {
@@ -1061,7 +1074,7 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
                                     {
                                         try
                                         {
-                                            childObj = Activator.CreateInstance(Type.GetType(MyChildXmlElement.Attributes["Type"].Value));
+                                            childObj = Activator.CreateInstance(GetFittingType(MyChildXmlElement.Attributes["Type"].Value, MyItemType));
                                         }
                                         catch
                                         {
@@ -1079,6 +1092,38 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
                         }
                     }
                     break;
+            }
+        }
+
+        /// <summary>
+        /// Gives the type that a design file names only where it fits the place it is read into,
+        /// so that a file can't have a type of any other kind built; null where it doesn't fit.
+        /// </summary>
+        private static Type GetFittingType(string typeName, Type placeType)
+        {
+            Type MyType = Type.GetType(typeName);
+            return MyType != null && placeType.IsAssignableFrom(MyType) ? MyType : null;
+        }
+
+        /// <summary>
+        /// Lets the binary formatter build only a value of the property's type, and the structures
+        /// of that type's assembly that such a value holds (the Size inside an Icon).
+        /// </summary>
+        private class DGLPropertyTypeBinder : SerializationBinder
+        {
+            private Type MyPropertyType;
+
+            public DGLPropertyTypeBinder(Type propertyType)
+            {
+                MyPropertyType = propertyType;
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type MyType = Type.GetType(typeName + ", " + assemblyName, true);
+                if (MyPropertyType.IsAssignableFrom(MyType) || (MyType.IsValueType && MyType.Assembly == MyPropertyType.Assembly))
+                    return MyType;
+                throw new SerializationException(typeName + " is not a " + MyPropertyType.Name + ".");
             }
         }
 
