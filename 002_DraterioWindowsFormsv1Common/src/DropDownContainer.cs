@@ -188,6 +188,10 @@ namespace Draterio.Windows.Forms.v1.Common
             {
                 this.MyInternalControl = control;
                 this.MaxAlpha = alpha;
+                // Each popup fades in from the start and raises its own DropDownClosed.
+                AnimationState = true;
+                CurrentAnimationStep = 0;
+                PopUpAlreadyClosed = false;
                 //Initialize popup
                 if (PAnimationType == DropDownAnimationType.OnOpening || PAnimationType == DropDownAnimationType.OnOpeningAndClosing)
                 {
@@ -200,6 +204,15 @@ namespace Draterio.Windows.Forms.v1.Common
                 // Fires on the popup's own close, from lost focus or Escape, as well as from
                 // CloseDropDown.
                 MyControlPopUp.PopupClosed += new EventHandler(Popup_Closed);
+                //Create the timer once if we are in an animation mode
+                if (PAnimationType != DropDownAnimationType.None && MyTimer == null)
+                {
+                    MyTimer = new Timer();
+                    // Each tick adds 0.1 to the animation step, so a full fade takes about ten
+                    // ticks of 10 ms, plus message-loop delay.
+                    MyTimer.Interval = 10;
+                    MyTimer.Tick += new EventHandler(MyTimer_Tick);
+                }
                 //Initialize shadow(form) if the shadow type selected is Path
                 if (ShadowType == DropDownShadowType.Path)
                 {
@@ -208,15 +221,6 @@ namespace Draterio.Windows.Forms.v1.Common
                     MyShadowControl.StartPosition = FormStartPosition.Manual;
                     MyShadowControl.ShowInTaskbar = false;
                     MyShadowControl.Size = control.Size;
-                    //Create the timer if we are in an animation mode
-                    if (PAnimationType != DropDownAnimationType.None)
-                    {
-                        MyTimer = new Timer();
-                        // Each tick adds 0.1 to the animation step, so a full fade takes about ten
-                        // ticks of 10 ms, plus message-loop delay.
-                        MyTimer.Interval = 10;
-                        MyTimer.Tick += new EventHandler(MyTimer_Tick);
-                    }
                     //Set initial opacity
                     if (PAnimationType == DropDownAnimationType.OnOpening || PAnimationType == DropDownAnimationType.OnOpeningAndClosing)
                     {
@@ -278,11 +282,11 @@ namespace Draterio.Windows.Forms.v1.Common
                     if (CurrentAnimationStep < 0) CurrentAnimationStep = 0;
                 }
                 // At the end points the alpha is MaxAlpha at step 1 and 0 at step 0. In between it
-                // is 255 times the step; for example, step 0.2 gives about 51.
+                // is MaxAlpha times the step; for example, step 0.2 of 255 gives 51.
                 byte currentAlpha = MaxAlpha;
                 if (CurrentAnimationStep > 0 && CurrentAnimationStep < 1)
                 {
-                    currentAlpha = Convert.ToByte(255d * CurrentAnimationStep); 
+                    currentAlpha = Convert.ToByte(MaxAlpha * CurrentAnimationStep); 
                 }
                 else if (CurrentAnimationStep == 0)
                 {
@@ -293,25 +297,20 @@ namespace Draterio.Windows.Forms.v1.Common
                 NativeMethods.SetLayeredWindowAttributes(MyControlPopUp.Handle, ColorTranslator.ToWin32(Color.Magenta), currentAlpha, 0x2 | 0x1);
                 if (AnimationState == true && CurrentAnimationStep == 1)
                 {
+                    // The shadow jumps to full opacity only after the popup has faded in
+                    // completely.
                     if (MyShadowControl != null)
-                    {
-                        // The shadow jumps to full opacity only after the popup has faded in
-                        // completely.
                         MyShadowControl.Opacity = ShadowOpacity;
-                        PIsOpened = true;
-                        return;
-                    }
+                    PIsOpened = true;
+                    return;
                 }
                 else if (AnimationState == false && CurrentAnimationStep == 0)
                 {
-                    if (MyShadowControl != null)
-                    {
-                        // When the fade-out reaches zero, the popup closes and the cleanup runs,
-                        // just like a non-animated close.
-                        MyControlPopUp.Close();
-                        Popup_Closed(this, new EventArgs());
-                        return;
-                    }
+                    // When the fade-out reaches zero, the popup closes and the cleanup runs,
+                    // just like a non-animated close.
+                    MyControlPopUp.Close();
+                    Popup_Closed(this, new EventArgs());
+                    return;
                 }
                 else
                 {
@@ -344,7 +343,8 @@ namespace Draterio.Windows.Forms.v1.Common
                 IsClosing = true;
                 if (PAnimationType == DropDownAnimationType.OnClosing || PAnimationType == DropDownAnimationType.OnOpeningAndClosing)
                 {
-                    MyShadowControl.Opacity = 0;
+                    if (MyShadowControl != null)
+                        MyShadowControl.Opacity = 0;
                     AnimationState = false;
                     CurrentAnimationStep = 1;
                     MyTimer.Start();
@@ -411,8 +411,8 @@ namespace Draterio.Windows.Forms.v1.Common
             // skipped once the parent is disposed.
             if (MyParent != null && !MyParent.IsDisposed) NativeMethods.SendMessage(MyParent.Handle, 0x212, IntPtr.Zero, IntPtr.Zero);
 
-            // DropDownClosed is raised at most once for the whole lifetime of this instance,
-            // because the flag is never reset.
+            // DropDownClosed is raised once for each popup, though a close by CloseDropDown or the
+            // fade-out runs this handler twice; ShowDropDown resets the flag.
             if (PDropDownClosed != null && !PopUpAlreadyClosed)
             {
                 PDropDownClosed(this, e);
@@ -425,11 +425,14 @@ namespace Draterio.Windows.Forms.v1.Common
         #region Dispose
 
         /// <summary>
-        /// Only releases the parent's handle. The popup and the shadow form are not touched.
+        /// Releases the parent's handle and the fade timer. The popup and the shadow form are not
+        /// touched.
         /// </summary>
         public void Dispose()
         {
             this.ReleaseHandle();
+            if (MyTimer != null)
+                MyTimer.Dispose();
         }
 
         #endregion
@@ -529,7 +532,7 @@ namespace Draterio.Windows.Forms.v1.Common
 
             /// <summary>
             /// Hooks the whole control tree recursively, so focus loss or Escape in any nested
-            /// control closes the popup. Handlers are added again on each assignment.
+            /// control closes the popup. OnPopupClosed removes them again.
             /// </summary>
             private void AttachHandler(Control control)
             {
@@ -538,6 +541,16 @@ namespace Draterio.Windows.Forms.v1.Common
                 foreach (Control ctlChild in control.Controls)
                 {
                     AttachHandler(ctlChild);
+                }
+            }
+
+            private void DetachHandler(Control control)
+            {
+                control.LostFocus -= new EventHandler(ctl_Leave);
+                control.KeyDown -= new KeyEventHandler(ctl_KeyDown);
+                foreach (Control ctlChild in control.Controls)
+                {
+                    DetachHandler(ctlChild);
                 }
             }
 
@@ -604,6 +617,7 @@ namespace Draterio.Windows.Forms.v1.Common
                 {
                     if (_ChildControl != null && !_ChildControl.Disposing)
                     {
+                        DetachHandler(_ChildControl);
                         _ChildControl.Visible = false;
                         NativeMethods.SetParent(_ChildControl.Handle, _orgParent);
                     }
