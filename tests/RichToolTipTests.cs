@@ -22,6 +22,7 @@ namespace Tests
             MyForm.StartPosition = FormStartPosition.Manual;
             MyForm.Location = new Point(300, 300);
             MyButton.Size = new Size(100, 30);
+            MyButton.Controls.Add(new Label { Size = new Size(20, 10) });
             MyForm.Controls.Add(MyButton);
             MyForm.Show();
             MyToolTip.ShowDelay = 50;
@@ -77,6 +78,7 @@ namespace Tests
             MyItem.HeaderDividerVisible = true;
             MyItem.FooterDividerVisible = true;
             MyItem.FooterText = string.Empty;
+            MyToolTip.ShowDuration = 2000;
             Raise(MyButton, "OnMouseEnter");
             Assert.True(PumpUntil(() => MyItem.IsToolTipShowing, 2000));
             Size MyDividerSize = Popup(MyItem).Size;
@@ -88,6 +90,28 @@ namespace Tests
                 Assert.Equal(MyPlainSize.Height + 10 - MyFooterBand, MyDividerSize.Height);
             }
             Assert.Equal(MyPlainSize.Width, MyDividerSize.Width);
+
+            // The pointer moves on from the button onto a child of it while the tooltip shows.
+            Raise(MyButton.Controls[0], "OnMouseEnter");
+            Assert.False(PumpUntil(() => !MyItem.IsToolTipShowing, 300));
+            MyToolTip.Hide(MyButton);
+        }
+
+        [Fact]
+        public void DropDown_FadesWithoutShadow_ClosesAndOpensAgain()
+        {
+            DropDownContainer MyDropDown = new DropDownContainer(MyForm);
+            MyDropDown.AnimationType = DropDownAnimationType.OnOpeningAndClosing;
+            int MyClosed = 0;
+            MyDropDown.DropDownClosed += delegate { MyClosed++; };
+            for (int MyTime = 1; MyTime <= 2; MyTime++)
+            {
+                MyDropDown.ShowDropDown(MyButton.Controls[0], new Point(320, 340), 255);
+                Assert.True(PumpUntil(() => MyDropDown.IsOpened, 2000));
+                MyDropDown.CloseDropDown();
+                Assert.True(PumpUntil(() => MyClosed == MyTime, 2000));
+            }
+            MyDropDown.Dispose();
         }
 
         [Fact]

@@ -529,6 +529,7 @@ namespace Draterio.Windows.Forms.v1.Common
 			DrawStandardStandardButtonBackground(MyGraphics, this.MyButtonRectangle, this.MyInnerRectangle, MyBorderStyle, MyPaintStyle, this.MyControlState);
 			MyForegroundImageStyle.Paint(MyGraphics, MyBorderStyle.GetInnerRectangle(this.MyButtonRectangle, this.MyInnerRectangle), MyRightToLeft);
 			MyTextStyle.Paint(MyGraphics, MyBorderStyle.GetInnerRectangle(this.MyButtonRectangle, this.MyInnerRectangle), MyRightToLeft);
+			this.MyGraphicsPath.Dispose();
 			this.MyGraphicsPath = MyBorderStyle.GetGraphicsPath(new Rectangle(0, 0, this.MyButtonRectangle.Width, this.MyButtonRectangle.Height));
 		}
 
@@ -545,7 +546,7 @@ namespace Draterio.Windows.Forms.v1.Common
 			GraphicsPath InnerPath = MyDrawBorderStyle.GetGraphicsPath(new Rectangle(0, 0, MyDrawRectangle.Width, MyDrawRectangle.Height), MyDistanceRectangle);
 
 			// Draw The Background
-			if(PVisualStyle == EditorButtonVisualStyles.Office2003 && PBackgroundStyle.PaintType != PaintTypes.Transparent)
+			if(PVisualStyle == EditorButtonVisualStyles.Office2003 && MyDrawBackgroundStyle.PaintType != PaintTypes.Transparent)
 				MyDrawBackgroundStyle.PaintOffice2003(MyBackgroundGraphics, new Rectangle(0, 0, MyDrawRectangle.Width, MyDrawRectangle.Height), this.POffice2003Scheme, MyDrawControlState);
 			else
 				MyDrawBackgroundStyle.Paint(MyBackgroundGraphics, new Rectangle(0, 0, MyDrawRectangle.Width, MyDrawRectangle.Height));

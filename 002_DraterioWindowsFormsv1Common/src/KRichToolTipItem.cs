@@ -147,13 +147,15 @@ namespace Draterio.Windows.Forms.v1.Common
         #region IDisposable Members
 
         /// <summary>
-        /// Disposes only the style clone made for sizing and painting; the timers and any open
-        /// popup are not released here.
+        /// Disposes the style clone made for sizing and painting and the timers; any open popup is
+        /// not released here.
         /// </summary>
         public void Dispose()
         {
             if (MyClonedToolTipStyle != null)
                 MyClonedToolTipStyle.Dispose();
+            MyTimer.Dispose();
+            MyMouseEnterTimer.Dispose();
         }
 
         #endregion

@@ -76,9 +76,9 @@ namespace Draterio.Windows.Forms.v1.Common
         private void ParentControl_MouseEnter(object sender, System.EventArgs e)
         {
             MyMouseEntered = true;
-            // Does nothing when the owning tooltip is off or the item has nothing to show;
-            // otherwise the show delay starts.
-            if (ParentRichToolTip.Enabled && !this.IsDefault)
+            // Does nothing when the owning tooltip is off, the item has nothing to show or it
+            // shows already (the pointer moved onto a child); otherwise the show delay starts.
+            if (ParentRichToolTip.Enabled && !this.IsDefault && !PIsToolTipShowing)
             {
                 MyTimer.Interval = ParentRichToolTip.ShowDelay;
                 MyTimer.Start();

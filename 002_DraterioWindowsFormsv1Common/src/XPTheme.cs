@@ -77,32 +77,32 @@ namespace Draterio.Windows.Forms.v1.Common
         DrawSolid = 2, 
         OmitBorder = 4, 
         OmitContent = 8, 
-        MirrorDC = 20
+        MirrorDC = 0x20
     }
 
     /// <summary>
-    /// Several members share values, for example DiagonalEndTopLeft and DiagonalEndBottomLeft are
-    /// both 11. Lookups by value cannot tell them apart.
+    /// Bit flags; combine them with OR. A diagonal end is Diagonal plus the two sides it ends at,
+    /// for example DiagonalEndTopLeft is Diagonal, Top and Left.
     /// </summary>
     [Flags]
     internal enum XPEdgeFlags
     {
-        Adjust = 2000, 
+        Adjust = 0x2000, 
         Bottom = 8, 
         BottomLeft = 9, 
         BottomRight = 0xc, 
-        Diagonal = 10, 
-        DiagonalEndBottomLeft = 11, 
-        DiagonalEndBottomRight = 14, 
-        DiagonalEndTopLeft = 11, 
-        DiagonalEndTopRight = 14, 
-        Flat = 4000, 
+        Diagonal = 0x10, 
+        DiagonalEndBottomLeft = 0x19, 
+        DiagonalEndBottomRight = 0x1c, 
+        DiagonalEndTopLeft = 0x13, 
+        DiagonalEndTopRight = 0x16, 
+        Flat = 0x4000, 
         Left = 1, 
-        Middle = 800, 
-        Mono = 8000, 
+        Middle = 0x800, 
+        Mono = 0x8000, 
         Rect = 15, 
         Right = 4, 
-        Soft = 1000, 
+        Soft = 0x1000, 
         Top = 2, 
         TopLeft = 3, 
         TopRight = 6
