@@ -535,7 +535,7 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
             if (PToolBox != null)
             {
                 if (PToolBox is DGLToolBox)
-                    ((DGLToolBox)PToolBox).MyDesignerRootComponent = ((Control)PDesignSurface.View);
+                    ((DGLToolBox)PToolBox).MyDesignView = MyView;
                 PDesignSurface.DesignerHost.RemoveService(typeof(IToolboxService));
                 PDesignSurface.DesignerHost.AddService(typeof(IToolboxService), PToolBox);
             }
@@ -621,8 +621,8 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
 
                 MyNativeWindows.Clear();
 
-                ((Control)PDesignSurface.View).KeyDown -= MyView_KeyDown;
-                ((Control)PDesignSurface.View).KeyUp -= MyView_KeyUp;
+                MyView.KeyDown -= MyView_KeyDown;
+                MyView.KeyUp -= MyView_KeyUp;
 
                 if (MyDGLKeyStrokeMessageFilter != null)
                 {

@@ -19,7 +19,7 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
         /// <summary>
         /// The design view, whose cursor shows whether a tool is selected.
         /// </summary>
-        internal Control MyDesignerRootComponent;
+        internal Control MyDesignView;
 
         public DGLToolBox()
         {
@@ -122,9 +122,9 @@ namespace Draterio.Windows.Forms.v1.DesignerLib
 
         bool IToolboxService.SetCursor()
         {
-            if (MyDesignerRootComponent == null)
+            if (MyDesignView == null)
                 return false;
-            MyDesignerRootComponent.Cursor = GetSelectedToolboxItem() == null ? Cursors.Default : Cursors.Cross;
+            MyDesignView.Cursor = GetSelectedToolboxItem() == null ? Cursors.Default : Cursors.Cross;
             return GetSelectedToolboxItem() != null;
         }
         #endregion
