@@ -183,32 +183,32 @@ namespace Draterio.Windows.Forms.v1.Common
             MyClonedToolTipStyle.MiddleImageStyle.RefreshBitmap();
             MyClonedToolTipStyle.FooterImageStyle.RefreshBitmap();
 
-            int TempHeight = 0;
-            int TempWidth = 0;
+            int TempHeaderHeight = 0;
+            int TempMiddleWidth = 0;
 
             if (PHeaderImage.HasImage)
             {
                 Width += MyClonedToolTipStyle.HeaderImageStyle.RealImageSize.Width;
 
-                if (TempHeight < MyClonedToolTipStyle.HeaderImageStyle.RealImageSize.Height)
-                    TempHeight = MyClonedToolTipStyle.HeaderImageStyle.RealImageSize.Height;
+                if (TempHeaderHeight < MyClonedToolTipStyle.HeaderImageStyle.RealImageSize.Height)
+                    TempHeaderHeight = MyClonedToolTipStyle.HeaderImageStyle.RealImageSize.Height;
             }
-            SizeF Size1 = SizeF.Empty;
+            SizeF HeaderTextSize = SizeF.Empty;
             if (PHeaderText != string.Empty)
             {
                 //Get the textstyle of the tooltip style and then
                 //change its text and use this new object to measure the string.
-                TextStyle TempTextStyle = (TextStyle)ParentRichToolTip.ToolTipStyle.HeaderTextStyle.Clone();
-                TempTextStyle.Text = PHeaderText;
-                Size1 = TempTextStyle.MeasureString(MyGraphics, this.ParentControl.RightToLeft);
+                TextStyle TempHeaderTextStyle = (TextStyle)ParentRichToolTip.ToolTipStyle.HeaderTextStyle.Clone();
+                TempHeaderTextStyle.Text = PHeaderText;
+                HeaderTextSize = TempHeaderTextStyle.MeasureString(MyGraphics, this.ParentControl.RightToLeft);
                 // One extra pixel so rounding down in ToSize does not cut off the last glyph.
-                Size1.Width += 1;
-                if (Size1.ToSize().Height > TempHeight)
+                HeaderTextSize.Width += 1;
+                if (HeaderTextSize.ToSize().Height > TempHeaderHeight)
                 {
-                    TempHeight = Size1.ToSize().Height;
+                    TempHeaderHeight = HeaderTextSize.ToSize().Height;
                 }
-                Width += Size1.ToSize().Width;
-                TempTextStyle.Dispose();
+                Width += HeaderTextSize.ToSize().Width;
+                TempHeaderTextStyle.Dispose();
 
                 if (PHeaderImage != null)
                 {
@@ -216,40 +216,40 @@ namespace Draterio.Windows.Forms.v1.Common
                 }
             }
             // Padding is added only to bands that have content, so empty bands stay zero high.
-            if (TempHeight != 0)
+            if (TempHeaderHeight != 0)
             {
-                TempHeight += MyBorderSizeDifference;
+                TempHeaderHeight += MyBorderSizeDifference;
             }
 
             #region MIDDLE
 
-            TempWidth = 0;
+            TempMiddleWidth = 0;
             int TempMiddleHeight = 0;
 
             if (PMiddleImage.HasImage)
             {
-                TempWidth += MyClonedToolTipStyle.MiddleImageStyle.RealImageSize.Width;
+                TempMiddleWidth += MyClonedToolTipStyle.MiddleImageStyle.RealImageSize.Width;
 
                 if (TempMiddleHeight < MyClonedToolTipStyle.MiddleImageStyle.RealImageSize.Height)
                     TempMiddleHeight = MyClonedToolTipStyle.MiddleImageStyle.RealImageSize.Height;
             }
 
-            SizeF Size2 = SizeF.Empty;
+            SizeF MiddleTextSize = SizeF.Empty;
             if (PMiddleText != string.Empty)
             {
-                TextStyle TempTextStyle2 = (TextStyle)ParentRichToolTip.ToolTipStyle.MiddleTextStyle.Clone();
-                TempTextStyle2.Text = PMiddleText;
-                Size2 = TempTextStyle2.MeasureString(MyGraphics, this.ParentControl.RightToLeft);
-                Size2.Width += 1;
-                if (Size2.ToSize().Height > TempMiddleHeight)
+                TextStyle TempMiddleTextStyle = (TextStyle)ParentRichToolTip.ToolTipStyle.MiddleTextStyle.Clone();
+                TempMiddleTextStyle.Text = PMiddleText;
+                MiddleTextSize = TempMiddleTextStyle.MeasureString(MyGraphics, this.ParentControl.RightToLeft);
+                MiddleTextSize.Width += 1;
+                if (MiddleTextSize.ToSize().Height > TempMiddleHeight)
                 {
-                    TempMiddleHeight = Size2.ToSize().Height;
+                    TempMiddleHeight = MiddleTextSize.ToSize().Height;
                 }
-                TempWidth += Size2.ToSize().Width;
-                TempTextStyle2.Dispose();
+                TempMiddleWidth += MiddleTextSize.ToSize().Width;
+                TempMiddleTextStyle.Dispose();
                 if (PMiddleImage != null)
                 {
-                    TempWidth += MyBorderSizeDifference;
+                    TempMiddleWidth += MyBorderSizeDifference;
                 }
             }
             if (TempMiddleHeight != 0)
@@ -258,7 +258,7 @@ namespace Draterio.Windows.Forms.v1.Common
             }
             // The middle band is indented 4 pads (16 px at the default 4): 2 on each side when
             // header or footer is present.
-            TempWidth += MyBorderSizeDifference * 4;
+            TempMiddleWidth += MyBorderSizeDifference * 4;
             #endregion
 
 
@@ -275,20 +275,20 @@ namespace Draterio.Windows.Forms.v1.Common
                     TempFooterHeight = MyClonedToolTipStyle.FooterImageStyle.RealImageSize.Height;
             }
 
-            SizeF Size3 = SizeF.Empty;
+            SizeF FooterTextSize = SizeF.Empty;
             if (PFooterText != string.Empty)
             {
 
-                TextStyle TempTextStyle3 = (TextStyle)ParentRichToolTip.ToolTipStyle.FooterTextStyle.Clone();
-                TempTextStyle3.Text = PFooterText;
-                Size3 = TempTextStyle3.MeasureString(MyGraphics, this.ParentControl.RightToLeft);
-                Size3.Width += 1;
-                if (Size3.ToSize().Height > TempFooterHeight)
+                TextStyle TempFooterTextStyle = (TextStyle)ParentRichToolTip.ToolTipStyle.FooterTextStyle.Clone();
+                TempFooterTextStyle.Text = PFooterText;
+                FooterTextSize = TempFooterTextStyle.MeasureString(MyGraphics, this.ParentControl.RightToLeft);
+                FooterTextSize.Width += 1;
+                if (FooterTextSize.ToSize().Height > TempFooterHeight)
                 {
-                    TempFooterHeight = Size3.ToSize().Height;
+                    TempFooterHeight = FooterTextSize.ToSize().Height;
                 }
-                TempFooterWidth += Size3.ToSize().Width;
-                TempTextStyle3.Dispose();
+                TempFooterWidth += FooterTextSize.ToSize().Width;
+                TempFooterTextStyle.Dispose();
                 if (PFooterImage != null)
                     TempFooterWidth += MyBorderSizeDifference;
             }
@@ -300,14 +300,14 @@ namespace Draterio.Windows.Forms.v1.Common
 
             // With no header and no footer the middle indent is taken back out. Example: middle
             // text 100 px wide plus 4 gap gives 104+16=120, then 104 again.
-            if (TempHeight == 0 && TempFooterHeight == 0)
+            if (TempHeaderHeight == 0 && TempFooterHeight == 0)
             {
-                TempWidth -= MyBorderSizeDifference * 4;
+                TempMiddleWidth -= MyBorderSizeDifference * 4;
             }
 
-            if (Width < TempWidth)
+            if (Width < TempMiddleWidth)
             {
-                Width = TempWidth;
+                Width = TempMiddleWidth;
             }
             if (Width < TempFooterWidth)
             {
@@ -332,58 +332,58 @@ namespace Draterio.Windows.Forms.v1.Common
             if (this.ParentControl.RightToLeft == RightToLeft.Yes)
             {
                 if (this.PHeaderImage.HasImage)
-                    MyHeaderImageRectangle = new Rectangle(Width - MyBorderSizeDifference - MyClonedToolTipStyle.HeaderImageStyle.RealImageSize.Width, MyBorderSizeDifference, MyClonedToolTipStyle.HeaderImageStyle.RealImageSize.Width, TempHeight - MyBorderSizeDifference);
+                    MyHeaderImageRectangle = new Rectangle(Width - MyBorderSizeDifference - MyClonedToolTipStyle.HeaderImageStyle.RealImageSize.Width, MyBorderSizeDifference, MyClonedToolTipStyle.HeaderImageStyle.RealImageSize.Width, TempHeaderHeight - MyBorderSizeDifference);
                 else
                     MyHeaderImageRectangle = Rectangle.Empty;
 
                 if (PHeaderText != string.Empty)
                 {
                     if (this.PHeaderImage != null)
-                        MyHeaderTextRectangle = new Rectangle(Width - MyBorderSizeDifference - MyClonedToolTipStyle.HeaderImageStyle.RealImageSize.Width - Size1.ToSize().Width, MyBorderSizeDifference, Size1.ToSize().Width, TempHeight - MyBorderSizeDifference);
+                        MyHeaderTextRectangle = new Rectangle(Width - MyBorderSizeDifference - MyClonedToolTipStyle.HeaderImageStyle.RealImageSize.Width - HeaderTextSize.ToSize().Width, MyBorderSizeDifference, HeaderTextSize.ToSize().Width, TempHeaderHeight - MyBorderSizeDifference);
                     else
-                        MyHeaderTextRectangle = new Rectangle(Width - MyBorderSizeDifference - Size1.ToSize().Width, MyBorderSizeDifference, Size1.ToSize().Width, TempHeight - MyBorderSizeDifference);
+                        MyHeaderTextRectangle = new Rectangle(Width - MyBorderSizeDifference - HeaderTextSize.ToSize().Width, MyBorderSizeDifference, HeaderTextSize.ToSize().Width, TempHeaderHeight - MyBorderSizeDifference);
                 }
                 else
                     MyHeaderTextRectangle = Rectangle.Empty;
 
                 if (PHeaderDividerVisible)
-                    MyHeaderDividerRectangle = new Rectangle(MyBorderSizeDifference, TempHeight, Width, DividerHeight);
+                    MyHeaderDividerRectangle = new Rectangle(MyBorderSizeDifference, TempHeaderHeight, Width, DividerHeight);
                 else
                     MyHeaderDividerRectangle = Rectangle.Empty;
 
 
                 if (this.PMiddleImage.HasImage)
-                    MyMiddleImageRectangle = new Rectangle(Width - MyBorderSizeDifference * 3 - MyClonedToolTipStyle.MiddleImageStyle.RealImageSize.Width, ((MyBorderSizeDifference) + TempHeight) + DividerHeight, MyClonedToolTipStyle.MiddleImageStyle.RealImageSize.Width, TempMiddleHeight - MyBorderSizeDifference);
+                    MyMiddleImageRectangle = new Rectangle(Width - MyBorderSizeDifference * 3 - MyClonedToolTipStyle.MiddleImageStyle.RealImageSize.Width, ((MyBorderSizeDifference) + TempHeaderHeight) + DividerHeight, MyClonedToolTipStyle.MiddleImageStyle.RealImageSize.Width, TempMiddleHeight - MyBorderSizeDifference);
                 else
                     MyMiddleImageRectangle = Rectangle.Empty;
 
                 if (PMiddleText != string.Empty)
                 {
                     if (this.PMiddleImage != null)
-                        MyMiddleTextRectangle = new Rectangle(Width - MyBorderSizeDifference * 3 - MyClonedToolTipStyle.MiddleImageStyle.RealImageSize.Width - Size2.ToSize().Width, ((MyBorderSizeDifference) + TempHeight) + DividerHeight, Size2.ToSize().Width + MyBorderSizeDifference * 2, TempMiddleHeight - MyBorderSizeDifference);
+                        MyMiddleTextRectangle = new Rectangle(Width - MyBorderSizeDifference * 3 - MyClonedToolTipStyle.MiddleImageStyle.RealImageSize.Width - MiddleTextSize.ToSize().Width, ((MyBorderSizeDifference) + TempHeaderHeight) + DividerHeight, MiddleTextSize.ToSize().Width + MyBorderSizeDifference * 2, TempMiddleHeight - MyBorderSizeDifference);
                     else
-                        MyMiddleTextRectangle = new Rectangle(Width - MyBorderSizeDifference * 3 - Size2.ToSize().Width, ((MyBorderSizeDifference) + TempHeight) + DividerHeight, Size2.ToSize().Width, TempMiddleHeight - MyBorderSizeDifference);
+                        MyMiddleTextRectangle = new Rectangle(Width - MyBorderSizeDifference * 3 - MiddleTextSize.ToSize().Width, ((MyBorderSizeDifference) + TempHeaderHeight) + DividerHeight, MiddleTextSize.ToSize().Width, TempMiddleHeight - MyBorderSizeDifference);
                 }
                 else
                     MyMiddleTextRectangle = Rectangle.Empty;
 
                 if (PFooterDividerVisible)
-                    MyFooterDividerRectangle = new Rectangle(MyBorderSizeDifference, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeight + DividerHeight, Width, FooterDividerHeight);
+                    MyFooterDividerRectangle = new Rectangle(MyBorderSizeDifference, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeaderHeight + DividerHeight, Width, FooterDividerHeight);
                 else
                     MyFooterDividerRectangle = Rectangle.Empty;
 
 
                 if (this.PFooterImage.HasImage)
-                    MyFooterImageRectangle = new Rectangle(Width - MyBorderSizeDifference - MyClonedToolTipStyle.FooterImageStyle.RealImageSize.Width, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeight + DividerHeight + FooterDividerHeight, MyClonedToolTipStyle.FooterImageStyle.RealImageSize.Width, TempFooterHeight - MyBorderSizeDifference);
+                    MyFooterImageRectangle = new Rectangle(Width - MyBorderSizeDifference - MyClonedToolTipStyle.FooterImageStyle.RealImageSize.Width, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeaderHeight + DividerHeight + FooterDividerHeight, MyClonedToolTipStyle.FooterImageStyle.RealImageSize.Width, TempFooterHeight - MyBorderSizeDifference);
                 else
                     MyFooterImageRectangle = Rectangle.Empty;
 
                 if (PFooterText != string.Empty)
                 {
                     if (this.PFooterImage != null)
-                        MyFooterTextRectangle = new Rectangle(Width - MyBorderSizeDifference - MyClonedToolTipStyle.FooterImageStyle.RealImageSize.Width - Size3.ToSize().Width, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeight + DividerHeight + FooterDividerHeight, Size3.ToSize().Width, TempFooterHeight - MyBorderSizeDifference);
+                        MyFooterTextRectangle = new Rectangle(Width - MyBorderSizeDifference - MyClonedToolTipStyle.FooterImageStyle.RealImageSize.Width - FooterTextSize.ToSize().Width, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeaderHeight + DividerHeight + FooterDividerHeight, FooterTextSize.ToSize().Width, TempFooterHeight - MyBorderSizeDifference);
                     else
-                        MyFooterTextRectangle = new Rectangle(Width - MyBorderSizeDifference - Size3.ToSize().Width, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeight + DividerHeight + FooterDividerHeight, Size3.ToSize().Width, TempFooterHeight - MyBorderSizeDifference);
+                        MyFooterTextRectangle = new Rectangle(Width - MyBorderSizeDifference - FooterTextSize.ToSize().Width, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeaderHeight + DividerHeight + FooterDividerHeight, FooterTextSize.ToSize().Width, TempFooterHeight - MyBorderSizeDifference);
                 }
                 else
                     MyFooterTextRectangle = Rectangle.Empty;
@@ -391,23 +391,23 @@ namespace Draterio.Windows.Forms.v1.Common
             else
             {
                 if (this.PHeaderImage.HasImage)
-                    MyHeaderImageRectangle = new Rectangle(MyBorderSizeDifference, MyBorderSizeDifference, MyClonedToolTipStyle.HeaderImageStyle.RealImageSize.Width, TempHeight - MyBorderSizeDifference);
+                    MyHeaderImageRectangle = new Rectangle(MyBorderSizeDifference, MyBorderSizeDifference, MyClonedToolTipStyle.HeaderImageStyle.RealImageSize.Width, TempHeaderHeight - MyBorderSizeDifference);
                 else
                     MyHeaderImageRectangle = Rectangle.Empty;
 
                 if (PHeaderText != string.Empty)
                 {
                     if (this.PHeaderImage.HasImage)
-                        MyHeaderTextRectangle = new Rectangle(MyBorderSizeDifference + MyClonedToolTipStyle.HeaderImageStyle.RealImageSize.Width, MyBorderSizeDifference, Size1.ToSize().Width, TempHeight - MyBorderSizeDifference);
+                        MyHeaderTextRectangle = new Rectangle(MyBorderSizeDifference + MyClonedToolTipStyle.HeaderImageStyle.RealImageSize.Width, MyBorderSizeDifference, HeaderTextSize.ToSize().Width, TempHeaderHeight - MyBorderSizeDifference);
                     else
-                        MyHeaderTextRectangle = new Rectangle(MyBorderSizeDifference, MyBorderSizeDifference, Size1.ToSize().Width, TempHeight - MyBorderSizeDifference);
+                        MyHeaderTextRectangle = new Rectangle(MyBorderSizeDifference, MyBorderSizeDifference, HeaderTextSize.ToSize().Width, TempHeaderHeight - MyBorderSizeDifference);
                 }
                 else
                     MyHeaderTextRectangle = Rectangle.Empty;
 
 
                 if (PHeaderDividerVisible)
-                    MyHeaderDividerRectangle = new Rectangle(MyBorderSizeDifference, TempHeight, Width, DividerHeight);
+                    MyHeaderDividerRectangle = new Rectangle(MyBorderSizeDifference, TempHeaderHeight, Width, DividerHeight);
                 else
                     MyHeaderDividerRectangle = Rectangle.Empty;
 
@@ -416,43 +416,43 @@ namespace Draterio.Windows.Forms.v1.Common
 
                 // The middle image and text move in by two more pads only when header or footer
                 // exists, matching the width added earlier.
-                if (TempHeight != 0 || TempFooterHeight != 0)
+                if (TempHeaderHeight != 0 || TempFooterHeight != 0)
                 {
                     ImagePosition += MyBorderSizeDifference * 2;
                 }
 
                 if (this.PMiddleImage.HasImage)
-                    MyMiddleImageRectangle = new Rectangle(ImagePosition, ((MyBorderSizeDifference) + TempHeight) + DividerHeight, MyClonedToolTipStyle.MiddleImageStyle.RealImageSize.Width, TempMiddleHeight - MyBorderSizeDifference);
+                    MyMiddleImageRectangle = new Rectangle(ImagePosition, ((MyBorderSizeDifference) + TempHeaderHeight) + DividerHeight, MyClonedToolTipStyle.MiddleImageStyle.RealImageSize.Width, TempMiddleHeight - MyBorderSizeDifference);
                 else
                     MyMiddleImageRectangle = Rectangle.Empty;
 
                 if (PMiddleText != string.Empty)
                 {
                     if (this.PMiddleImage.HasImage)
-                        MyMiddleTextRectangle = new Rectangle(ImagePosition + MyClonedToolTipStyle.MiddleImageStyle.RealImageSize.Width, ((MyBorderSizeDifference) + TempHeight) + DividerHeight, Size2.ToSize().Width, TempMiddleHeight - MyBorderSizeDifference);
+                        MyMiddleTextRectangle = new Rectangle(ImagePosition + MyClonedToolTipStyle.MiddleImageStyle.RealImageSize.Width, ((MyBorderSizeDifference) + TempHeaderHeight) + DividerHeight, MiddleTextSize.ToSize().Width, TempMiddleHeight - MyBorderSizeDifference);
                     else
-                        MyMiddleTextRectangle = new Rectangle(ImagePosition, ((MyBorderSizeDifference) + TempHeight) + DividerHeight, Size2.ToSize().Width, TempMiddleHeight - MyBorderSizeDifference);
+                        MyMiddleTextRectangle = new Rectangle(ImagePosition, ((MyBorderSizeDifference) + TempHeaderHeight) + DividerHeight, MiddleTextSize.ToSize().Width, TempMiddleHeight - MyBorderSizeDifference);
                 }
                 else
                     MyMiddleTextRectangle = Rectangle.Empty;
 
 
                 if (PFooterDividerVisible)
-                    MyFooterDividerRectangle = new Rectangle(MyBorderSizeDifference, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeight + DividerHeight, Width, FooterDividerHeight);
+                    MyFooterDividerRectangle = new Rectangle(MyBorderSizeDifference, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeaderHeight + DividerHeight, Width, FooterDividerHeight);
                 else
                     MyFooterDividerRectangle = Rectangle.Empty;
 
                 if (this.PFooterImage.HasImage)
-                    MyFooterImageRectangle = new Rectangle(MyBorderSizeDifference, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeight + DividerHeight + FooterDividerHeight, MyClonedToolTipStyle.FooterImageStyle.RealImageSize.Width, TempFooterHeight - MyBorderSizeDifference);
+                    MyFooterImageRectangle = new Rectangle(MyBorderSizeDifference, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeaderHeight + DividerHeight + FooterDividerHeight, MyClonedToolTipStyle.FooterImageStyle.RealImageSize.Width, TempFooterHeight - MyBorderSizeDifference);
                 else
                     MyFooterImageRectangle = Rectangle.Empty;
 
                 if (PFooterText != string.Empty)
                 {
                     if (this.PFooterImage.HasImage)
-                        MyFooterTextRectangle = new Rectangle(MyBorderSizeDifference + MyClonedToolTipStyle.FooterImageStyle.RealImageSize.Width, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeight + DividerHeight + FooterDividerHeight, Size3.ToSize().Width, TempFooterHeight - MyBorderSizeDifference);
+                        MyFooterTextRectangle = new Rectangle(MyBorderSizeDifference + MyClonedToolTipStyle.FooterImageStyle.RealImageSize.Width, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeaderHeight + DividerHeight + FooterDividerHeight, FooterTextSize.ToSize().Width, TempFooterHeight - MyBorderSizeDifference);
                     else
-                        MyFooterTextRectangle = new Rectangle(MyBorderSizeDifference, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeight + DividerHeight + FooterDividerHeight, Size3.ToSize().Width, TempFooterHeight - MyBorderSizeDifference);
+                        MyFooterTextRectangle = new Rectangle(MyBorderSizeDifference, ((MyBorderSizeDifference) + TempMiddleHeight) + TempHeaderHeight + DividerHeight + FooterDividerHeight, FooterTextSize.ToSize().Width, TempFooterHeight - MyBorderSizeDifference);
                 }
                 else
                     MyFooterTextRectangle = Rectangle.Empty;
@@ -460,7 +460,7 @@ namespace Draterio.Windows.Forms.v1.Common
 
             // One more pad on the right and bottom gives the outer margin. Example: a 20 px high
             // header band with no other parts and no dividers gives a height of 20+4=24.
-            return new Size(Width + MyBorderSizeDifference, TempHeight + TempMiddleHeight + TempFooterHeight + DividerHeight + FooterDividerHeight + MyBorderSizeDifference);
+            return new Size(Width + MyBorderSizeDifference, TempHeaderHeight + TempMiddleHeight + TempFooterHeight + DividerHeight + FooterDividerHeight + MyBorderSizeDifference);
         }
 
         /// <summary>
@@ -472,18 +472,18 @@ namespace Draterio.Windows.Forms.v1.Common
             {
                 case ControlVisualStyles.Office2007:
 
-                    Office2007Painter Paint = new Office2007Painter();
+                    Office2007Painter Painter = new Office2007Painter();
                     switch (this.ParentRichToolTip.ToolTipStyle.Office2007Scheme)
                     {
                         case Office2007Schemes.ClassicBlack:
-                        case Office2007Schemes.ModernBlack: Paint.Colors = new Office2007BlackColors(); break;
+                        case Office2007Schemes.ModernBlack: Painter.Colors = new Office2007BlackColors(); break;
                         case Office2007Schemes.ClassicSilver:
-                        case Office2007Schemes.ModernSilver: Paint.Colors = new Office2007SilverColors(); break;
+                        case Office2007Schemes.ModernSilver: Painter.Colors = new Office2007SilverColors(); break;
                     }
                     // The Office 2007 border colour comes from the chosen scheme, not from the
                     // style settings.
-                    MyClonedToolTipStyle.BorderStyle.SolidColor = Paint.Colors.SuperTipBorder;
-                    Paint.DrawSuperTipBackgroundPath(e.Graphics, MyRectangle, MyGraphicsPath, this.ParentRichToolTip.ToolTipStyle.BackgroundStyle.GradientAngle);
+                    MyClonedToolTipStyle.BorderStyle.SolidColor = Painter.Colors.SuperTipBorder;
+                    Painter.DrawSuperTipBackgroundPath(e.Graphics, MyRectangle, MyGraphicsPath, this.ParentRichToolTip.ToolTipStyle.BackgroundStyle.GradientAngle);
                     break;
                 case ControlVisualStyles.Office2003:
                     MyClonedToolTipStyle.BackgroundStyle.PaintOffice2003Path(e.Graphics, MyRectangle, MyGraphicsPath, MyClonedToolTipStyle.Office2003Scheme, ControlStates.Default, true);

@@ -107,24 +107,24 @@ namespace Draterio.Windows.Forms.v1.Common.Design
 		/// </summary>
 		private void CustomizeQuickAccessMenu()
 		{
-			ToolStripMenuItem PopMyMenu = (ToolStripMenuItem)MyQAMButton.MyQAMMenu.Items[1];
+			ToolStripMenuItem MyStylesMenuItem = (ToolStripMenuItem)MyQAMButton.MyQAMMenu.Items[1];
 			// The parent item has no click handler, so choosing it only opens the submenu.
-			ToolStripMenuItem PopMyNewItem = new ToolStripMenuItem("Office 2007", Resources.Style16, null,"MnOffice2007Style");
-			PopMyNewItem.DropDownItems.Add(new ToolStripMenuItem("Modern Blue", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnOffice2007ModernBlueStyle"));
-			PopMyNewItem.DropDownItems.Add(new ToolStripMenuItem("Classic Blue", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnOffice2007ClassicBlueStyle"));
-			PopMyNewItem.DropDownItems.Add(new ToolStripMenuItem("Modern Silver", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnOffice2007ModernSilverStyle"));
-			PopMyNewItem.DropDownItems.Add(new ToolStripMenuItem("Classic Silver", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnOffice2007ClassicSilverStyle"));
-			PopMyNewItem.DropDownItems.Add(new ToolStripMenuItem("Modern Black", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnOffice2007ModernBlackStyle"));
-			PopMyNewItem.DropDownItems.Add(new ToolStripMenuItem("Classic Black", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnOffice2007ClassicBlackStyle"));
-			PopMyMenu.DropDownItems.Add(PopMyNewItem);
-			PopMyMenu.DropDownItems.Add(new ToolStripSeparator());
-			PopMyMenu.DropDownItems.Add(new ToolStripMenuItem("System", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnSystemStyle"));
-			PopMyMenu.DropDownItems.Add(new ToolStripMenuItem("Office 2003", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnOffice2003Style"));
-			PopMyMenu.DropDownItems.Add(new ToolStripMenuItem("Cool Blue", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnCoolBlueStyle"));
-			PopMyMenu.DropDownItems.Add(new ToolStripMenuItem("Soft XP", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnSoftXPStyle"));
-			PopMyMenu.DropDownItems.Add(new ToolStripMenuItem("Burning Red", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnBurningRedStyle"));
-			PopMyMenu.DropDownItems.Add(new ToolStripMenuItem("Ice Blue", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnIceBlueStyle"));
-			PopMyMenu.DropDownItems.Add(new ToolStripMenuItem("Live Green", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnLiveGreenStyle"));
+			ToolStripMenuItem MyOffice2007MenuItem = new ToolStripMenuItem("Office 2007", Resources.Style16, null,"MnOffice2007Style");
+			MyOffice2007MenuItem.DropDownItems.Add(new ToolStripMenuItem("Modern Blue", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnOffice2007ModernBlueStyle"));
+			MyOffice2007MenuItem.DropDownItems.Add(new ToolStripMenuItem("Classic Blue", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnOffice2007ClassicBlueStyle"));
+			MyOffice2007MenuItem.DropDownItems.Add(new ToolStripMenuItem("Modern Silver", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnOffice2007ModernSilverStyle"));
+			MyOffice2007MenuItem.DropDownItems.Add(new ToolStripMenuItem("Classic Silver", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnOffice2007ClassicSilverStyle"));
+			MyOffice2007MenuItem.DropDownItems.Add(new ToolStripMenuItem("Modern Black", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnOffice2007ModernBlackStyle"));
+			MyOffice2007MenuItem.DropDownItems.Add(new ToolStripMenuItem("Classic Black", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnOffice2007ClassicBlackStyle"));
+			MyStylesMenuItem.DropDownItems.Add(MyOffice2007MenuItem);
+			MyStylesMenuItem.DropDownItems.Add(new ToolStripSeparator());
+			MyStylesMenuItem.DropDownItems.Add(new ToolStripMenuItem("System", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnSystemStyle"));
+			MyStylesMenuItem.DropDownItems.Add(new ToolStripMenuItem("Office 2003", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnOffice2003Style"));
+			MyStylesMenuItem.DropDownItems.Add(new ToolStripMenuItem("Cool Blue", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnCoolBlueStyle"));
+			MyStylesMenuItem.DropDownItems.Add(new ToolStripMenuItem("Soft XP", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnSoftXPStyle"));
+			MyStylesMenuItem.DropDownItems.Add(new ToolStripMenuItem("Burning Red", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnBurningRedStyle"));
+			MyStylesMenuItem.DropDownItems.Add(new ToolStripMenuItem("Ice Blue", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnIceBlueStyle"));
+			MyStylesMenuItem.DropDownItems.Add(new ToolStripMenuItem("Live Green", Resources.SingleStyle16, this.QAMSubMenuHandler, "MnLiveGreenStyle"));
 		}
 
 		/// <summary>
@@ -138,16 +138,16 @@ namespace Draterio.Windows.Forms.v1.Common.Design
 
 			// Change notifications name ToolTipStyle, the property the presets rewrite, so the undo
 			// engine records it.
-			MemberDescriptor myDescriptor1 = TypeDescriptor.GetProperties(Component)["ToolTipStyle"];
+			MemberDescriptor MyToolTipStyleDescriptor = TypeDescriptor.GetProperties(Component)["ToolTipStyle"];
 
 		    // Must be raised before any value changes so the undo engine can record the prior
 		    // state.
-		    RaiseComponentChanging(myDescriptor1);
+		    RaiseComponentChanging(MyToolTipStyleDescriptor);
 
-			XmlDocument myDOC = new XmlDocument();
+			XmlDocument MyXmlDocument = new XmlDocument();
 			// Malformed XML throws here, after the transaction has been opened and the change
 			// notification raised, and the transaction is then never committed.
-			myDOC.LoadXml(styleXml);
+			MyXmlDocument.LoadXml(styleXml);
 								
 		    // BeginInit and EndInit bracket the load so a component that supports batched
 		    // initialization applies the values together.
@@ -155,14 +155,14 @@ namespace Draterio.Windows.Forms.v1.Common.Design
 		    {
 				((ISupportInitialize)(Component)).BeginInit();
     		}
-			XmlSerializer.DeSerializeObjectFromXML(Component,myDOC);
+			XmlSerializer.DeSerializeObjectFromXML(Component,MyXmlDocument);
 			if (Component.GetType().GetInterface("ISupportInitialize",true) != null)
 			{
 				((ISupportInitialize)(Component)).EndInit();
 			}
 			
 					
-		    base.RaiseComponentChanged(myDescriptor1,null,null);
+		    base.RaiseComponentChanged(MyToolTipStyleDescriptor,null,null);
 
 			// Commit follows ComponentChanged so the change is recorded inside the transaction.
 			trans.Commit();
